@@ -221,6 +221,9 @@ namespace ModbusTXandTx
             }
         }
 
+        // 每包固件数据的字节数：长度用一个字节发送
+        private const int CHUNK_SIZE = 128;
+
         public void btn_StartUpgrade_Click(object sender, EventArgs e)
         {
             if(btn_Start.Text == "停止读取") {btn_Start.PerformClick();}

@@ -23,6 +23,7 @@ namespace ModbusTXandTx
         private string currentPackId = "";
         private Dictionary<string, string> idLogPaths = new Dictionary<string, string>();
         private bool ctrlKeyPressed = false;
+        private string currentDailyPassword;
 
         public FemMain()
         {
