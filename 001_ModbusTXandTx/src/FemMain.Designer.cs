@@ -146,7 +146,7 @@ namespace ModbusTXandTx
             Btn(g, "btnRead_AllMasterConfig", "一键读取").Click += new System.EventHandler(this.btnRead_AllMasterConfig_Click);
             (this.btnSet_AllMasterConfig = Btn(g, "btnSet_AllMasterConfig", "一键设置")).Click += new System.EventHandler(this.btnSet_AllMasterConfig_Click);
             Btn(g, "btnSet_RTCSysTime", "同步系统时间").Click += new System.EventHandler(this.btnSet_RTCSysTime_Click);
-            g.SetFlowBreak(this.btnSet_RTCSysTime, true);
+            g.SetFlowBreak(g.Controls[g.Controls.Count - 1], true);
             r = Row(g, "均衡闭合压差", this.txtb_EqualCloseDiffVolt = Box("txtb_EqualCloseDiffVolt"));
             Btn(r, "btnRead_EqualCloseDiffVolt", "读取").Click += new System.EventHandler(this.btnRead_EqualCloseDiffVolt_Click);
             (this.btnSet_EqualCloseDiffVolt = Btn(r, "btnSet_EqualCloseDiffVolt", "设置")).Click += new System.EventHandler(this.btnSet_EqualCloseDiffVolt_Click);
@@ -394,7 +394,7 @@ namespace ModbusTXandTx
             (this.btnSet_AllVoltOffet = Btn(g, "btnSet_AllVoltOffet", "一键设置电压校准")).Click += new System.EventHandler(this.btnSet_AllVoltOffet_Click);
             (this.btnRead_AllTempAndLineOffset = Btn(g, "btnRead_AllTempAndLineOffset", "一键读取温度/线校准")).Click += new System.EventHandler(this.btnRead_AllTempAndLineOffset_Click);
             (this.btnSet_AllTempAndLineOffset = Btn(g, "btnSet_AllTempAndLineOffset", "一键设置温度/线校准")).Click += new System.EventHandler(this.btnSet_AllTempAndLineOffset_Click);
-            g.SetFlowBreak(this.btnSet_AllTempAndLineOffset, true);
+            g.SetFlowBreak(g.Controls[g.Controls.Count - 1], true);
             r = Row(g, "cell1的OffsetFa", this.txtb_Cell1OffsetFactor = Box("txtb_Cell1OffsetFactor"));
             Btn(r, "btnRead_Cell1OffsetFactor", "读取").Click += new System.EventHandler(this.btnRead_Cell1OffsetFactor_Click);
             Btn(r, "btnSet_Cell1OffsetFactor", "设置").Click += new System.EventHandler(this.btnSet_Cell1OffsetFactor_Click);
@@ -592,7 +592,7 @@ namespace ModbusTXandTx
             g = Group(body, "告警与保护参数");
             Btn(g, "btnRead_AllAlarmAndProtectPara", "一键读取").Click += new System.EventHandler(this.btnRead_AllAlarmAndProtectPara_Click);
             (this.btnSet_AllAlarmAndProtectPara = Btn(g, "btnSet_AllAlarmAndProtectPara", "一键设置")).Click += new System.EventHandler(this.btnSet_AllAlarmAndProtectPara_Click);
-            g.SetFlowBreak(this.btnSet_AllAlarmAndProtectPara, true);
+            g.SetFlowBreak(g.Controls[g.Controls.Count - 1], true);
             r = Row(g, "单体过压警告", this.txtb_CellOverVoltAlarm = Box("txtb_CellOverVoltAlarm"));
             Btn(r, "btnRead_CellOverVoltAlarm", "读取").Click += new System.EventHandler(this.btnRead_CellOverVoltAlarm_Click);
             Btn(r, "btnSet_CellOverVoltAlarm", "设置").Click += new System.EventHandler(this.btnSet_CellOverVoltAlarm_Click);
