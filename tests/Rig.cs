@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,14 +12,19 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the program as Program.Main does, on its own UI thread, and lets tests click its buttons.
-/// A timer on that thread closes every message box and keeps its text in Messages.
+/// Joins a virtual serial cable (socat) with one end at a free /dev/ttyUSBn and the BMS stand-in on the
+/// other, loaded with stubs/BmsSimulator/sample-registers.txt; then starts the program as Program.Main
+/// does, on its own UI thread, and lets tests click its buttons. A timer on that thread closes every
+/// message box and keeps its text in Messages. Run under stubs/test.sh, which preloads the pty shim.
 /// </summary>
 public sealed class Rig : IDisposable
 {
     public FemMain Form;
     public readonly List<string> Messages = new List<string>();
+    public readonly List<string> SimLog = new List<string>();
+    public readonly string Port;
     readonly Thread ui;
+    readonly Process cable, simulator;
 
     public Rig()
     {
@@ -27,6 +33,19 @@ public sealed class Rig : IDisposable
         string help = Path.Combine(Application.StartupPath, "instruction", "help.rtf");
         Directory.CreateDirectory(Path.GetDirectoryName(help));
         File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(FemMain).Assembly.CodeBase).LocalPath), "instruction", "help.rtf"), help, true);
+        int n = 0;
+        while (File.Exists("/dev/ttyUSB" + n)) n++;
+        Port = "/dev/ttyUSB" + n;
+        string device = Path.Combine(Path.GetTempPath(), "bms-test-" + Process.GetCurrentProcess().Id);
+        cable = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={device}") { UseShellExecute = false });
+        for (int i = 0; i < 100 && !(File.Exists(Port) && File.Exists(device)); i++) Thread.Sleep(50);
+        string here = AppDomain.CurrentDomain.BaseDirectory;
+        simulator = Process.Start(new ProcessStartInfo("mono", $"{here}/BmsSimulator.exe {device} {here}/sample-registers.txt")
+        { UseShellExecute = false, RedirectStandardOutput = true });
+        simulator.OutputDataReceived += (s, e) => { if (e.Data != null) lock (SimLog) SimLog.Add(e.Data); };
+        simulator.BeginOutputReadLine();
+        Assert.True(WaitSim("listening"));
+
         ui = new Thread(() => typeof(FemMain).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
@@ -66,7 +85,33 @@ public sealed class Rig : IDisposable
         lock (Messages) return Messages.ToList();
     }
 
-    public void Dispose() => Ui(() => Form.Close());
+    /// <summary>Waits up to two seconds for a line of the stand-in's that contains the text.</summary>
+    public bool WaitSim(string text)
+    {
+        for (int i = 0; i < 40; i++, Thread.Sleep(50))
+            lock (SimLog) if (SimLog.Any(l => l.Contains(text))) return true;
+        return false;
+    }
+
+    public void Connect()
+    {
+        if (Text("btn_OpenSerialPort") == "关闭串口") return;
+        Type("cmb_SerialPort", Port);
+        Click("btn_OpenSerialPort");
+    }
+
+    public void Login()
+    {
+        Type("txtb_PassWord", DynamicPasswordGenerator.GenerateDailyPassword());
+        Click("btn_Login");
+    }
+
+    public void Dispose()
+    {
+        Ui(() => Form.Close());
+        simulator.Kill();
+        cable.Kill();
+    }
 }
 
 [CollectionDefinition("program")]

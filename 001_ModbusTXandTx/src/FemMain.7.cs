@@ -811,7 +811,7 @@ namespace ModbusTXandTx {
                 }
                 else
                 {
-                    MessageBox.Show("请输入有效日!");
+                    MessageBox.Show("请输入有效秒!");
                 }
             }
             catch (Exception ex)

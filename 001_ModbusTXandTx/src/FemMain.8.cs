@@ -994,7 +994,8 @@ namespace ModbusTXandTx
 				}
 
 				// The range check runs on the unscaled input, so the caller's limits apply before
-				// scaleFactor is applied. The scaled result must still fit in 0..65535.
+				// scaleFactor is applied. A negative scaled result goes out as its 16-bit two's
+				// complement, as in the unscaled branch.
 				if (!validation(inputValue))
 				{
 					System.Windows.Forms.MessageBox.Show(
@@ -1012,7 +1013,8 @@ namespace ModbusTXandTx
 				{
 					// ------------ 新增任意带小数点输入需要进行缩放 ------------
                     // 缩放操作：输入值 × 缩放因子
-                    scaledValue = (ushort)(inputValue * scaleFactor); // 20.7 * 10 = 207
+                    double scaled = inputValue * scaleFactor; // 20.7 * 10 = 207
+                    scaledValue = scaled < 0 ? (ushort)(short)scaled : (ushort)scaled;
 				}
 				else
 				{

@@ -538,17 +538,17 @@ namespace ModbusTXandTx
 
         private void btnSet_PowerTempHighAlarmReDelay_Click(object sender, EventArgs e)
         {
-            WriteModbusAlarmProt(txtb_PowerTempHighAlarmReDelay, 0x2A2B, x => x >= 0 && x <= 1200, 0);
+            WriteModbusAlarmProt(txtb_PowerTempHighAlarmReDelay, 0x2A2B, x => x >= 0 && x <= 1200, 1);
         }
 
         private void btnSet_PowerTempHighProtectDelay_Click(object sender, EventArgs e)
         {
-            WriteModbusAlarmProt(txtb_PowerTempHighProtectDelay, 0x262A, x => x >= 0 && x <= 1200, 0);
+            WriteModbusAlarmProt(txtb_PowerTempHighProtectDelay, 0x262A, x => x >= 0 && x <= 1200, 1);
         }
 
         private void btnSet_PowerTempHighProtectReDelay_Click(object sender, EventArgs e)
         {
-            WriteModbusAlarmProt(txtb_PowerTempHighProtectReDelay, 0x262B, x => x >= 0 && x <= 1200, 0);
+            WriteModbusAlarmProt(txtb_PowerTempHighProtectReDelay, 0x262B, x => x >= 0 && x <= 1200, 1);
         }
 
         //充电过流1/2阶

@@ -564,13 +564,13 @@ namespace ModbusTXandTx
 
                 // 最高/最低单体温度
                 txtb_MAXCellTempNum.Text = (receivedData[18] * 256 + receivedData[19]).ToString();
-                // Temperatures here are decoded unsigned, unlike total voltage and current: a raw
-                // 0xFF9C shows as 6545.2 rather than -10.0.
+                // The highest temperature is decoded unsigned; the lowest, like total voltage and
+                // current, signed through LowTemp: a raw 0xFF9C shows as -10.0.
                 double actualMaxTemp = (receivedData[20] * 256 + receivedData[21]) * 0.1;
                 txtb_MAXCellTemp.Text = actualMaxTemp.ToString("F1");
 
                 txtb_MINCellTempNum.Text = (receivedData[22] * 256 + receivedData[23]).ToString();
-                double actualMinTemp = (receivedData[24] * 256 + receivedData[25]) * 0.1;
+                double actualMinTemp = LowTemp(receivedData, 24);
                 txtb_MINCellTemp.Text = actualMinTemp.ToString("F1");
 
                 // 复位次数
