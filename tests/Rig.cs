@@ -54,20 +54,16 @@ public sealed class Rig : IDisposable
             Thread.Sleep(100);
             Form = Application.OpenForms.OfType<FemMain>().FirstOrDefault();
         }
-        Ui(() =>
+    }
+
+    void CloseBoxes(object sender, EventArgs e)
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is FemMain) && f.Visible).ToList())
         {
-            var closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is FemMain)).ToList())
-                {
-                    var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    lock (Messages) Messages.Add((string)text?.GetValue(f) ?? f.Text);
-                    f.Close();
-                }
-            };
-            closer.Start();
-        });
+            var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            lock (Messages) Messages.Add((string)text?.GetValue(f) ?? f.Text);
+            f.Close();
+        }
     }
 
     public void Ui(Action action) => Form.Invoke(action);
@@ -80,8 +76,17 @@ public sealed class Rig : IDisposable
     public List<string> Click(string name)
     {
         lock (Messages) Messages.Clear();
-        Ui(() => Get<Button>(name).PerformClick());
-        Ui(() => Application.DoEvents());
+        Ui(() =>
+        {
+            // A timer of this click's own: one that is busy in a Tick further up the stack would not fire.
+            using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                closer.Tick += CloseBoxes;
+                closer.Start();
+                Get<Button>(name).PerformClick();
+                Application.DoEvents();
+            }
+        });
         lock (Messages) return Messages.ToList();
     }
 

@@ -1250,7 +1250,7 @@ namespace ModbusTXandTx
                                 0x2000,
                                 commParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r2
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1259,7 +1259,7 @@ namespace ModbusTXandTx
                                 0x2004,
                                 systemParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r3
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1268,7 +1268,7 @@ namespace ModbusTXandTx
                                 0x2017,
                                 storageParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r4
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1277,7 +1277,7 @@ namespace ModbusTXandTx
                                 0x201B,
                                 forceSettings
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r5
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1286,7 +1286,7 @@ namespace ModbusTXandTx
                                 0x201F,
                                 advancedParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r6
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1295,7 +1295,7 @@ namespace ModbusTXandTx
                                 0x2040,
                                 alarmParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r7
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1304,7 +1304,7 @@ namespace ModbusTXandTx
                                 0x204F,
                                 equalOpenParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r8
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1313,7 +1313,7 @@ namespace ModbusTXandTx
                                 0x2057,
                                 chargeParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r9
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1322,7 +1322,7 @@ namespace ModbusTXandTx
                                 0x205B,
                                 ledParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r10
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1331,7 +1331,7 @@ namespace ModbusTXandTx
                                 0x20C2,
                                 currentCalParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r11
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1340,7 +1340,7 @@ namespace ModbusTXandTx
                                 0x20CA,
                                 capacitySocParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r12
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1349,7 +1349,7 @@ namespace ModbusTXandTx
                                 0x20D1,
                                 realChgLimitModeParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r13
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1358,7 +1358,7 @@ namespace ModbusTXandTx
                                 0x20D6,
                                 chgCLModeParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r14
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1367,7 +1367,7 @@ namespace ModbusTXandTx
                                 0x20D9,
                                 dynamicDiffparams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r15
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1376,7 +1376,7 @@ namespace ModbusTXandTx
                                 0x20DC,
                                 dynEqualCloseparams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r16
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1385,7 +1385,7 @@ namespace ModbusTXandTx
                                 0x20DE,
                                 energyEstimationParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r17
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1394,7 +1394,7 @@ namespace ModbusTXandTx
                                 0x20E2,
                                 currentZeroParam
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r18
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1403,7 +1403,7 @@ namespace ModbusTXandTx
                                 0x20E6,
                                 SOCParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r19
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1412,7 +1412,7 @@ namespace ModbusTXandTx
                                 0x20EF,
                                 protectionParams
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r20
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1421,7 +1421,7 @@ namespace ModbusTXandTx
                                 0x20F8,
                                 sleepingParams3
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 bool r21
                     = modbusRTU
                           .WriteKeepRegisters
@@ -1430,7 +1430,7 @@ namespace ModbusTXandTx
                                 0x21B4,
                                 SleepingParams4
                               );
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 // These handlers run synchronously via PerformClick after the master blocks are
                 // sent, so their own validation and messages appear before the summary box.
                 btnSet_AllVoltOffet

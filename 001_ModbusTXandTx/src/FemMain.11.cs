@@ -170,17 +170,17 @@ namespace ModbusTXandTx
                 frame7Vals[3] = GetModbusValue(this.txtb_CLTempHighProtectReDelay, 0, 600, 1);
                 // 发送所有帧
                 bool f1Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2A00, frame1Vals);
-                Task.Delay(100);
+                Task.Delay(100).Wait();
                 bool f2Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2A28, frame2Vals);
-                Task.Delay(100);
+                Task.Delay(100).Wait();
                 bool f3Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2A38, frame3Vals);
-                Task.Delay(100);
+                Task.Delay(100).Wait();
                 bool f4Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2A4C, frame4Vals);
-                 Task.Delay(100);
+                 Task.Delay(100).Wait();
                 bool f5Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2600, frame5Vals);
-                Task.Delay(100);
+                Task.Delay(100).Wait();
                 bool f6Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x2624, frame6Vals);
-                Task.Delay(100);
+                Task.Delay(100).Wait();
                 bool f7Result = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x264C, frame7Vals);
 
 
@@ -258,7 +258,7 @@ namespace ModbusTXandTx
                     lbl_Progress.Text = $"{offset * 100 / fileData.Length}%";
                     Application.DoEvents();
 
-                    Task.Delay(200);
+                    Task.Delay(200).Wait();
                 }
 
                 // 发送结束帧
@@ -266,7 +266,7 @@ namespace ModbusTXandTx
                 {
                     byte[] endFrame = BuildEndFrame(fileData);
                     success = SendFrameWithRetry(endFrame, 5);
-                    Task.Delay(500);
+                    Task.Delay(500).Wait();
                     byte[] resetCmd = new byte[]{
                         0x30, 0x78, 0x31, 0x33, 0x30, 0x30, 0x20, 0x72, 0x65, 0x73, 0x65, 0x74};
                     modbusRTU.SendCustomCommand(resetCmd);
@@ -334,7 +334,7 @@ namespace ModbusTXandTx
                 {
                     return true;
                 }
-                Task.Delay(200);
+                Task.Delay(200).Wait();
             }
             return false; // 超过最大重试失败
         }

@@ -248,19 +248,19 @@ namespace ModbusTXandTx
                 {
                     // The read chain runs step by step and stops at the first failing read, so
                     // later groups keep their previous values on screen.
-                    Task.Delay(50);
+                    Task.Delay(50).Wait();
                     if (ReadRTCTime())                                      //读取RTC时间
                     {
-                        Task.Delay(50);
+                        Task.Delay(50).Wait();
                         if (ReadCellVolt())                                 //读取单体电压
                         {
-                            Task.Delay(50);
+                            Task.Delay(50).Wait();
                             if (ReadCellTemp())                             //读取模组温度
                             {
-                                Task.Delay(50);
+                                Task.Delay(50).Wait();
                                 if (ReadVersion())                          //读取版本
                                 {
-                                    Task.Delay(50);
+                                    Task.Delay(50).Wait();
                                     if (ReadMOSStatusAnd())                 //读取MOS状态 
                                     {
                                     }
@@ -308,27 +308,27 @@ namespace ModbusTXandTx
             {
                 UpdateProgressBar(10, "读取基础参数完成");
                 label_Status.Text = "读取基础参数完成";
-                Task.Delay(50);
+                Task.Delay(50).Wait();
                 if (ReadRTCTime())                                      //读取RTC时间
                 {
                     UpdateProgressBar(20, "读取RTC时间完成");
                     label_Status.Text = "读取RTC时间完成";
-                    Task.Delay(50);
+                    Task.Delay(50).Wait();
                     if (ReadCellVolt())                                 //读取单体电压
                     {
                         UpdateProgressBar(30, "读取单体电压完成");
                         label_Status.Text = "读取单体电压完成";
-                        Task.Delay(50);
+                        Task.Delay(50).Wait();
                         if (ReadCellTemp())                             //读取模块温度
                         {
                             UpdateProgressBar(40, "读取温度完成");
                             label_Status.Text = "读取温度完成";
-                            Task.Delay(50);
+                            Task.Delay(50).Wait();
                             if (ReadVersion())                          //读取版本号
                             {
                                 UpdateProgressBar(50, "读取版本号完成");
                                 label_Status.Text = "读取版本号完成";
-                                Task.Delay(50);
+                                Task.Delay(50).Wait();
                                 if (ReadMOSStatusAnd())                 //读取MOS状态 
                                 {
                                     UpdateProgressBar(60, "MOS状态读取完成");
@@ -339,17 +339,17 @@ namespace ModbusTXandTx
                                     bool alarmOk = ReadAlarmInfo();
                                     bool protectOk = ReadProtectInfo();
                                     bool faultOk = ReadFaultInfo();
-                                    Task.Delay(50);
+                                    Task.Delay(50).Wait();
                                     if (alarmOk && protectOk && faultOk)
                                     {
                                         UpdateProgressBar(70, "所有状态读取完成");
                                         label_Status.Text = "所有状态读取完成";
-                                        Task.Delay(50);
+                                        Task.Delay(50).Wait();
                                         if (ReadForceMOSStatus())//读取强制MOS状态
                                         {
                                             UpdateProgressBar(85, "强制MOS状态读取完成");
                                             label_Status.Text = "强制MOS状态读取完成";
-                                            Task.Delay(50);
+                                            Task.Delay(50).Wait();
                                             if (ReadLEDStatus())                //读取LED状态
                                             {
                                                 UpdateProgressBar(100, "读取LED状态完成");
