@@ -49,7 +49,8 @@ public sealed class Rig : IDisposable
         ui = new Thread(() => typeof(FemMain).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
-        for (int i = 0; i < 600 && (Form == null || !Form.IsHandleCreated || !Form.Visible); i++)
+        // Until the window's handle stands, Invoke would run a call on the calling thread.
+        for (int i = 0; i < 600 && (Form == null || !Form.IsHandleCreated || !Form.Visible || !Form.InvokeRequired); i++)
         {
             Thread.Sleep(100);
             Form = Application.OpenForms.OfType<FemMain>().FirstOrDefault();
@@ -78,7 +79,7 @@ public sealed class Rig : IDisposable
         lock (Messages) Messages.Clear();
         Ui(() =>
         {
-            // A timer of this click's own: one that is busy in a Tick further up the stack would not fire.
+            // A timer of this click's own, on the UI thread: it closes the message boxes the click shows.
             using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 closer.Tick += CloseBoxes;
@@ -89,6 +90,7 @@ public sealed class Rig : IDisposable
         });
         lock (Messages) return Messages.ToList();
     }
+
 
     /// <summary>Waits up to two seconds for a line of the stand-in's that contains the text.</summary>
     public bool WaitSim(string text)

@@ -188,6 +188,7 @@ namespace ModbusTXandTx
                             );
                 }
                 logFilePath = idLogPaths[currentPackId];
+                activeLogFiles[currentPackId] = logFilePath;
             }
             catch
                 (Exception ex
@@ -420,7 +421,11 @@ namespace ModbusTXandTx
                                 : "关"
                             )
                     + ","
-                    + label_CYTERIAProt.Text
+                    + (label_CYTERIAProt.ForeColor
+                                  == Color.Green
+                                ? "开"
+                                : "关"
+                            )
                     + ","
                     + txtb_AlarmBox
                           .Text

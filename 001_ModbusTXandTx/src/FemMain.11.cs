@@ -223,6 +223,8 @@ namespace ModbusTXandTx
 
         // 每包固件数据的字节数：长度用一个字节发送
         private const int CHUNK_SIZE = 128;
+        // 取消升级：升级循环中由“取消升级”按钮置位
+        private bool upgradeCancelled = false;
 
         public void btn_StartUpgrade_Click(object sender, EventArgs e)
         {
@@ -234,6 +236,7 @@ namespace ModbusTXandTx
             }
 
             btn_StartUpgrade.Enabled = false;
+            upgradeCancelled = false;
             lab_Result.Text = "升级中...";
             lab_Result.ForeColor = System.Drawing.Color.Blue;
             progressBar1.Value = 0;
@@ -257,6 +260,7 @@ namespace ModbusTXandTx
                     progressBar1.Value = offset;
                     lbl_Progress.Text = $"{offset * 100 / fileData.Length}%";
                     Application.DoEvents();
+                    if (upgradeCancelled) success = false;
 
                     Task.Delay(200).Wait();
                 }
@@ -289,6 +293,7 @@ namespace ModbusTXandTx
 
         public void btn_CancelUpgrade_Click(object sender, EventArgs e)
         {
+            upgradeCancelled = true;
         }
 
         private byte[] BuildDataFrame(byte[] data, int offset)

@@ -21,6 +21,7 @@ namespace BmsSimulator
         static readonly Dictionary<byte, ushort[]> slaves = new Dictionary<byte, ushort[]>();
         static readonly byte[] restart = Encoding.ASCII.GetBytes("0x1300 reset");
         static readonly List<byte> firmware = new List<byte>();
+        static DateTime lastData = DateTime.MinValue;
         static Stream port;
 
         static int Main(string[] args)
@@ -117,6 +118,9 @@ namespace BmsSimulator
             int length = 5 + f[4] + 2;
             if (f.Length < length) return 0;
             if (!CrcOk(f, length)) return -1;
+            // Data that stopped coming for 2 s (a cancelled upgrade) is dropped before a new upgrade.
+            if ((DateTime.Now - lastData).TotalSeconds > 2) firmware.Clear();
+            lastData = DateTime.Now;
             firmware.AddRange(f.Skip(5).Take(f[4]));
             return length;
         }
