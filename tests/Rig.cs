@@ -117,7 +117,8 @@ public sealed class Rig : IDisposable
     {
         Ui(() => Form.Close());
         simulator.Kill();
-        cable.Kill();
+        // SIGTERM, so that socat removes its /dev/ttyUSBn link on the way out.
+        Process.Start("kill", cable.Id.ToString()).WaitForExit();
     }
 }
 
