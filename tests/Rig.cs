@@ -14,8 +14,9 @@ using Xunit;
 /// <summary>
 /// Joins a virtual serial cable (socat) with one end at a free /dev/ttyUSBn and the BMS stand-in on the
 /// other, loaded with stubs/BmsSimulator/sample-registers.txt; then starts the program as Program.Main
-/// does, on its own UI thread, and lets tests click its buttons. A timer on that thread closes every
-/// message box and keeps its text in Messages. Run under stubs/test.sh, which preloads the pty shim.
+/// does, on its own UI thread, and lets tests click its buttons. During a click a timer on that thread
+/// closes every message box and keeps its text in Messages. Run under stubs/test.sh, which preloads the
+/// pty shim.
 /// </summary>
 public sealed class Rig : IDisposable
 {
