@@ -40,6 +40,8 @@ public class DeviceTests
         Assert.Equal("-12.5", rig.Text("txtb_Current"));
         Assert.Equal("3325", rig.Text("txtb_Cell2Volt"));
         Assert.Equal("-5.2", rig.Text("txtb_Cell1Temp"));
+        Assert.Equal("-3.5", rig.Text("txtb_Cell2Temp"));
+        Assert.Equal("-2.0", rig.Text("txtb_MAXCellTemp"));
         Assert.Equal("-5.2", rig.Text("txtb_MINCellTemp"));
         Assert.Equal("1.2.3.4", rig.Text("txtb_SoftwareVer"));
         Assert.Equal("2026年12月13日-周07", rig.Text("lab_YearMonthDayWeek"));

@@ -564,9 +564,9 @@ namespace ModbusTXandTx
 
                 // 最高/最低单体温度
                 txtb_MAXCellTempNum.Text = (receivedData[18] * 256 + receivedData[19]).ToString();
-                // The highest temperature is decoded unsigned; the lowest, like total voltage and
-                // current, signed through LowTemp: a raw 0xFF9C shows as -10.0.
-                double actualMaxTemp = (receivedData[20] * 256 + receivedData[21]) * 0.1;
+                // The highest and lowest temperatures, like total voltage and current, are signed
+                // through LowTemp: a raw 0xFF9C shows as -10.0.
+                double actualMaxTemp = LowTemp(receivedData, 20);
                 txtb_MAXCellTemp.Text = actualMaxTemp.ToString("F1");
 
                 txtb_MINCellTempNum.Text = (receivedData[22] * 256 + receivedData[23]).ToString();
@@ -676,13 +676,13 @@ namespace ModbusTXandTx
                 this.Invoke((MethodInvoker)(() =>
                 {
                     txtb_Cell1Temp.Text = ((short)((data[0] << 8) | data[1]) / 10.0).ToString("F1");
-                    txtb_Cell2Temp.Text = ((data[2] * 256 + data[3]) / 10.0).ToString("F1");
-                    txtb_Cell3Temp.Text = ((data[4] * 256 + data[5]) / 10.0).ToString("F1");
-                    txtb_Cell4Temp.Text = ((data[6] * 256 + data[7]) / 10.0).ToString("F1");
-                    txtb_Cell5Temp.Text = ((data[8] * 256 + data[9]) / 10.0).ToString("F1");
-                    txtb_Cell6Temp.Text = ((data[10] * 256 + data[11]) / 10.0).ToString("F1");
-                    txtb_Cell7Temp.Text = ((data[12] * 256 + data[13]) / 10.0).ToString("F1");
-                    txtb_Cell8Temp.Text = ((data[14] * 256 + data[15]) / 10.0).ToString("F1");
+                    txtb_Cell2Temp.Text = ((short)((data[2] << 8) | data[3]) / 10.0).ToString("F1");
+                    txtb_Cell3Temp.Text = ((short)((data[4] << 8) | data[5]) / 10.0).ToString("F1");
+                    txtb_Cell4Temp.Text = ((short)((data[6] << 8) | data[7]) / 10.0).ToString("F1");
+                    txtb_Cell5Temp.Text = ((short)((data[8] << 8) | data[9]) / 10.0).ToString("F1");
+                    txtb_Cell6Temp.Text = ((short)((data[10] << 8) | data[11]) / 10.0).ToString("F1");
+                    txtb_Cell7Temp.Text = ((short)((data[12] << 8) | data[13]) / 10.0).ToString("F1");
+                    txtb_Cell8Temp.Text = ((short)((data[14] << 8) | data[15]) / 10.0).ToString("F1");
                 }));
                 return true;
             }
