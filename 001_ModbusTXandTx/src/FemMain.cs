@@ -669,7 +669,8 @@ namespace ModbusTXandTx
         /// </summary>
         private bool ReadCellTemp()
         {
-            // Eight temperature registers from 0x2C00 in 0.1 °C; a raw 253 shows as "25.3".
+            // Eight signed temperature registers from 0x2C00 in 0.1 °C; a raw 253 shows as "25.3",
+            // a raw 0xFFCC as "-5.2".
             byte[] data = modbusRTU.ReadKeepRegisters(GetCurrentSlaveId(), 0x2C00, 8);
             if (data != null && data.Length == 8 * 2)
             {
