@@ -43,6 +43,7 @@ public class DeviceTests
         Assert.Equal("-3.5", rig.Text("txtb_Cell2Temp"));
         Assert.Equal("-2.0", rig.Text("txtb_MAXCellTemp"));
         Assert.Equal("-5.2", rig.Text("txtb_MINCellTemp"));
+        Assert.Equal("-6.2", rig.Text("txtb_EnvTemp"));
         Assert.Equal("1.2.3.4", rig.Text("txtb_SoftwareVer"));
         Assert.Equal("2026年12月13日-周07", rig.Text("lab_YearMonthDayWeek"));
         Assert.Equal(87, rig.Ui(() => rig.Get<ProgressBar>("ProgressBar_SOC").Value));
@@ -54,6 +55,9 @@ public class DeviceTests
         rig.Ui(() => FemMainAccess.Lock(rig.Form));
         rig.Type("txtb_PassWord", "000000x");
         Assert.Contains("密码错误！", rig.Click("btn_Login"));
+        Assert.False(AnySetEnabled());
+        rig.Type("txtb_PassWord", "000000x");
+        Assert.Contains("密码错误！", rig.Do(() => FemMainAccess.CtrlDelete(rig.Form)));
         Assert.False(AnySetEnabled());
         rig.Login();
         Assert.True(AnySetEnabled());
@@ -78,6 +82,8 @@ public class DeviceTests
         rig.Click("btnRead_PowerTempHighAlarmReDelay");
         Assert.Equal("-10.0", rig.Text("txtb_ChgLowTempAlarm"));
         Assert.Equal("30", rig.Text("txtb_PowerTempHighAlarmReDelay"));
+        rig.Click("btnRead_ChgDownCurrentVolt");
+        Assert.Equal("65000", rig.Text("txtb_ChgDownCurrentVolt"));
 
         int before = rig.SimLog.Count;
         rig.Type("txtb_PowerTempHighAlarmReDelay", "5000");
@@ -106,9 +112,16 @@ public class DeviceTests
     }
 }
 
-/// <summary>Locks the Set buttons again as the form does at load, so the login test starts locked.</summary>
+/// <summary>Locks the Set buttons again as the form does at load, so the login test starts locked;
+/// presses Ctrl+Delete on the form.</summary>
 static class FemMainAccess
 {
     public static void Lock(Form form) =>
         form.GetType().GetMethod("DisableButtonsByNamePart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { "Set" });
+
+    public static void CtrlDelete(Form form)
+    {
+        foreach (var (method, key) in new[] { ("OnKeyDown", Keys.ControlKey), ("OnKeyDown", Keys.Delete), ("OnKeyUp", Keys.ControlKey) })
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(key | Keys.Control) });
+    }
 }

@@ -73,15 +73,15 @@ public class LogAndUpgradeTests
         var bytes = new byte[1000];
         new Random(7).NextBytes(bytes);
         File.WriteAllBytes(bin, bytes);
-        // As 选择固件 does after its file dialog (which the tests cannot answer).
-        rig.Ui(() => { rig.Get<TextBox>("txtb_BinPath").Text = bin; rig.Get<ProgressBar>("progressBar1").Maximum = 1000; });
+        // The path alone, as the file dialog (which the tests cannot answer) would leave it, without the
+        // progress maximum that 选择固件 sets.
+        rig.Ui(() => rig.Get<TextBox>("txtb_BinPath").Text = bin);
         rig.Click("btn_StartUpgrade");
         Assert.Equal("PASS", rig.Text("lab_Result"));
         Assert.True(rig.WaitSim("upgrade PASS: received 1000 bytes, end frame says 1000 bytes, CRC matches"));
         Assert.True(rig.WaitSim("restart command received"));
 
         File.WriteAllBytes(bin, new byte[128 * 40]);
-        rig.Ui(() => rig.Get<ProgressBar>("progressBar1").Maximum = 128 * 40);
         int reports = rig.SimLog.Count(l => l.StartsWith("upgrade"));
         var upgrade = Task.Run(() => rig.Click("btn_StartUpgrade"));
         Thread.Sleep(1000);

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ModbusRTULib;
+using ModbusTXandTx;
 using Xunit;
 
 /// <summary>Periodic read, batch read and set, clock, force MOS, restart and clear: against the BMS stand-in.</summary>
@@ -40,6 +44,17 @@ public class OperationTests
         Assert.Equal("-3", rig.Text("txtb_Temp1Offset"));
         Assert.Equal("2", rig.Text("txtb_Line1Offset"));
         Assert.Equal("3650", rig.Text("txtb_CellOverVoltAlarm"));
+
+        // Negative thresholds on slave 2 show signed, as their single reads show them.
+        var boxes = new Dictionary<ushort, string> { [0x2A08] = "txtb_ChgOCAlarm", [0x2A14] = "txtb_DsgOCAlarm", [0x2A18] = "txtb_ChgHighTempAlarm",
+            [0x2608] = "txtb_ChgOCProtect1", [0x2614] = "txtb_DsgOCProtect1", [0x2618] = "txtb_ChgHighTempProtect", [0x2624] = "txtb_ChgOCProtect2", [0x2634] = "txtb_DsgOCProtect2" };
+        var modbus = (ModbusRTU)typeof(FemMain).GetField("modbusRTU", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rig.Form);
+        rig.Ui(() => { foreach (ushort address in boxes.Keys) modbus.WriteKeepRegisters(2, address, new ushort[] { 65516 }); });
+        Assert.True(rig.WaitSim("write slave 2 0x2634: 65516"));
+        rig.Ui(() => rig.Get<ComboBox>("cmb_BMUSelect").SelectedIndex = 1);
+        rig.Click("btnRead_AllAlarmAndProtectPara");
+        rig.Ui(() => rig.Get<ComboBox>("cmb_BMUSelect").SelectedIndex = 0);
+        Assert.All(boxes.Values, box => Assert.Equal("-2.0", rig.Text(box)));
     }
 
     [Fact]

@@ -75,7 +75,10 @@ public sealed class Rig : IDisposable
     public void Type(string name, string text) => Ui(() => { Get<Control>(name).Text = text; });
 
     /// <summary>Clicks a button as a user would and returns the messages it showed.</summary>
-    public List<string> Click(string name)
+    public List<string> Click(string name) => Do(() => Get<Button>(name).PerformClick());
+
+    /// <summary>Runs a user's action on the UI thread and returns the messages it showed.</summary>
+    public List<string> Do(Action action)
     {
         lock (Messages) Messages.Clear();
         Ui(() =>
@@ -85,7 +88,7 @@ public sealed class Rig : IDisposable
             {
                 closer.Tick += CloseBoxes;
                 closer.Start();
-                Get<Button>(name).PerformClick();
+                action();
                 Application.DoEvents();
             }
         });

@@ -181,8 +181,7 @@ namespace ModbusTXandTx
                             ( idLogPaths
                                   [currentPackId
                                 ]
-                            , "\uFEFF"
-                        + GetCsvHeader
+                            , GetCsvHeader
                                   (),
                               Encoding.UTF8
                             );
@@ -268,7 +267,7 @@ namespace ModbusTXandTx
         {
             return
             // 标准参数
-                "\uFEFF系统时间,RTC时间,总电压(V),充放电指示,总电流(A),SOC(%),显示SOC(%),SOH(%),"
+                "系统时间,RTC时间,总电压(V),充放电指示,总电流(A),SOC(%),显示SOC(%),SOH(%),"
             + "最大单体电压(mV),最大单体电压编号,最小单体电压(mV),最小单体电压编号,"
             + "最高单体温度(℃),最高单体温度编号,最低单体温度(℃),最低单体温度编号,"
             + "最大充电电流(A),最大放电电流(A),复位次数(T),平均电压(mV),最大压差(mV),"
@@ -529,8 +528,7 @@ namespace ModbusTXandTx
             File
                 .WriteAllText
                     ( fullPath
-                    , '\uFEFF'
-                + GetCsvHeader
+                    , GetCsvHeader
                           (),
                       Encoding.UTF8
                     );
@@ -1443,14 +1441,15 @@ namespace ModbusTXandTx
                 // 温度  采集参数
                 btnSet_AllTempAndLineOffset
                     .PerformClick();
-                string result
-                    = $"帧1: {r1}\n帧2: {r2}\n帧3: {r3}\n帧4: {r4}";
+                // The summary names every frame, and any failed one makes it a partial failure.
+                bool[] frames
+                    = { r1, r2, r3, r4, r5, r6, r7, r8, r9, r10, r11, r12, r13, r14, r15, r16, r17, r18, r19, r20, r21 };
+                string result = "";
+                for (int i = 0; i < frames.Length; i++)
+                    result += $"帧{i + 1}: {frames[i]}\n";
                 MessageBox
                     .Show( result
-                         , r1
-                     && r2
-                     && r3
-                     && r4
+                         , Array.TrueForAll(frames, r => r)
                          ? "成功"
                          : "部分失败"
                          );

@@ -244,6 +244,8 @@ namespace ModbusTXandTx
             try
             {
                 byte[] fileData = File.ReadAllBytes(txtb_BinPath.Text);
+                // The bar follows the file as read now, which may differ from the one selected.
+                progressBar1.Maximum = fileData.Length;
                 bool success = true;
 
                 // 逐包切分数据并发送
@@ -400,10 +402,10 @@ namespace ModbusTXandTx
         {
             if (e.KeyCode == Keys.ControlKey)
                 ctrlKeyPressed = true;
+            // Ctrl+Delete logs in like 登录: it checks the password box first.
             if (e.KeyCode == Keys.Delete && ctrlKeyPressed)
             {
-                EnableSetButtons(this, true);
-                MessageBox.Show("登录成功！");
+                btn_Login_Click(this, EventArgs.Empty);
             }
             base.OnKeyDown(e);
         }

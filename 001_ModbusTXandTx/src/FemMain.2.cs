@@ -532,7 +532,7 @@ namespace ModbusTXandTx
         //FSTDPV
         private void btnRead_FSTDPV_Click(object sender, EventArgs e)
         {
-            // Raw word from 0x205E, signed as with every other register in this file.
+            // Raw word from 0x205E, signed as most registers in this file are.
             byte[] data = modbusRTU.ReadKeepRegisters(GetCurrentSlaveId(), 0x205E, 1);
             if (data != null && data.Length == 2)
             {
@@ -842,14 +842,13 @@ namespace ModbusTXandTx
         //小电流休眠电流定值	批次1已生产BMS的默认定值为9000，批次2及之后生产 BMS的默认定值为2000(范围1000~65535)(单位0.1A)	0x20C5	7200
         private void btnRead_SmallCurrentValue_Click(object sender, EventArgs e)
         {
-            // The stated range reaches 65535, so anything above 32767 shows negative: 65535 shows
-            // -1 and 40000 shows -25536. The defaults 9000 and 2000 show unchanged.
+            // Unsigned, as the stated range reaches 65535: 40000 shows as 40000.
             byte[] data = modbusRTU.ReadKeepRegisters(GetCurrentSlaveId(), 0x20C5, 1);
             if (data != null && data.Length == 2)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    txtb_SmallCurrentValue.Text = ((short)((data[0] << 8) + data[1])).ToString();
+                    txtb_SmallCurrentValue.Text = ((data[0] << 8) + data[1]).ToString();
                 }));
             }
         }
@@ -869,14 +868,14 @@ namespace ModbusTXandTx
         //进入持续小电流休眠的时间	单位：0.1秒	范围10~60000，	0x20C7 	7200
         private void btnRead_DurSmallCurrent_Click(object sender, EventArgs e)
         {
-            // The stated range of 10 to 60000 tenths of a second goes past 32767. For example,
-            // 60000 (6000.0 s) shows as -5536.
+            // Unsigned, as the stated range of 10 to 60000 tenths of a second goes past 32767:
+            // 60000 (6000.0 s) shows as 60000.
             byte[] data = modbusRTU.ReadKeepRegisters(GetCurrentSlaveId(), 0x20C7, 1);
             if (data != null && data.Length == 2)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    txtb_DurSmallCurrent.Text = ((short)((data[0] << 8) + data[1])).ToString();
+                    txtb_DurSmallCurrent.Text = ((data[0] << 8) + data[1]).ToString();
                 }));
             }
         }
@@ -896,14 +895,13 @@ namespace ModbusTXandTx
         //0x20C4满充降流电压 0.1v，从机使用，用于手动输入SOC时判断用，在可充电量时会自动更新为当前下限截止电压，此项需在设备大于25%低于25%时手动输入，大于25用默认数据65000，小于25用6370。
         private void btnRead_ChgDownCurrentVolt_Click(object sender, EventArgs e)
         {
-            // The default 65000 from the note above shows as -536, while 6370 shows unchanged. Add
-            // 65536 to a negative reading to get the stored value.
+            // Unsigned, so the default 65000 from the note above shows as 65000.
             byte[] data = modbusRTU.ReadKeepRegisters(GetCurrentSlaveId(), 0x20C4, 1);
             if (data != null && data.Length == 2)
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    txtb_ChgDownCurrentVolt.Text = ((short)((data[0] << 8) + data[1])).ToString();
+                    txtb_ChgDownCurrentVolt.Text = ((data[0] << 8) + data[1]).ToString();
                 }));
             }
         }

@@ -429,14 +429,13 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 充电过流1告警阈值
                 /// </summary>
-                double ChgOCAlarm = (data[16] * 256 + data[17]) / 10.0;
-                // Unsigned form. A raw value with the top bit set, such as 0xFF38, shows as 6533.6
-                // here, not as a negative current.
+                double ChgOCAlarm = (short)(data[16] << 8 | data[17]) / 10.0;
+                // Signed, as btnRead_ChgOCAlarm_Click reads it: a raw 0xFF38 shows as -20.0.
                 txtb_ChgOCAlarm.Text = ChgOCAlarm.ToString("F1");
                 /// <summary>
                 /// 充电过流1告警恢复阈值
                 /// </summary>
-                double ChgOCAlarmRe = (data[18] * 256 + data[19]) / 10.0;
+                double ChgOCAlarmRe = (short)(data[18] << 8 | data[19]) / 10.0;
                 txtb_ChgOCAlarmRe.Text = ChgOCAlarmRe.ToString("F1");
                 /// <summary>
                 /// 充电过流1告警延迟
@@ -486,15 +485,14 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 放电过流2告警阈值
                 /// </summary>
-                double DsgOCAlarm = (data[40] * 256 + data[41]) / 10.0;
+                double DsgOCAlarm = (short)(data[40] << 8 | data[41]) / 10.0;
                 // Bytes 40–41 are register 0x2A14, the register btnRead_DsgOCAlarm_Click reads on
-                // its own. That handler casts to short, so the two paths differ only for raw
-                // values of 0x8000 and above.
+                // its own. Both cast to short, so they show the same value.
                 txtb_DsgOCAlarm.Text = DsgOCAlarm.ToString("F1");
                 /// <summary>
                 /// 放电过流2告警恢复阈值
                 /// </summary>
-                double DsgOCAlarmRe = (data[42] * 256 + data[43]) / 10.0;
+                double DsgOCAlarmRe = (short)(data[42] << 8 | data[43]) / 10.0;
                 txtb_DsgOCAlarmRe.Text = DsgOCAlarmRe.ToString("F1");
                 /// <summary>
                 /// 放电过流2告警延迟
@@ -508,12 +506,12 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 充电过热告警阈值
                 /// </summary>
-                double ChgHighTempAlarm = (data[48] * 256 + data[49]) / 10.0;
+                double ChgHighTempAlarm = (short)(data[48] << 8 | data[49]) / 10.0;
                 txtb_ChgHighTempAlarm.Text = ChgHighTempAlarm.ToString("F1");
                 /// <summary>
                 /// 充电过热告警恢复阈值
                 /// </summary>
-                double ChgHighTempAlarmRe = (data[50] * 256 + data[51]) / 10.0;
+                double ChgHighTempAlarmRe = (short)(data[50] << 8 | data[51]) / 10.0;
                 txtb_ChgHighTempAlarmRe.Text = ChgHighTempAlarmRe.ToString("F1");
                 /// <summary>
                 /// 充电过热告警延迟
@@ -767,11 +765,11 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 充电过流1保护阈值
                 /// </summary>
-                txtb_ChgOCProtect1.Text = ((data[16] * 256 + data[17]) / 10.0).ToString("F1");
+                txtb_ChgOCProtect1.Text = ((short)(data[16] << 8 | data[17]) / 10.0).ToString("F1");
                 /// <summary>
                 /// 充电过流1保护恢复阈值
                 /// </summary>
-                txtb_ChgOCProtect1Re.Text = ((data[18] * 256 + data[19]) / 10.0).ToString("F1");
+                txtb_ChgOCProtect1Re.Text = ((short)(data[18] << 8 | data[19]) / 10.0).ToString("F1");
                 /// <summary>
                 /// 充电过流1保护延迟
                 /// </summary>
@@ -819,11 +817,11 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 放电过流1保护阈值
                 /// </summary>
-                txtb_DsgOCProtect1.Text = ((data[40] * 256 + data[41]) / 10.0).ToString("F1");
+                txtb_DsgOCProtect1.Text = ((short)(data[40] << 8 | data[41]) / 10.0).ToString("F1");
                 /// <summary>
                 /// 放电过流1保护恢复阈值
                 /// </summary>
-                txtb_DsgOCProtect1Re.Text = ((data[42] * 256 + data[43]) / 10.0).ToString("F1");
+                txtb_DsgOCProtect1Re.Text = ((short)(data[42] << 8 | data[43]) / 10.0).ToString("F1");
                 /// <summary>
                 /// 放电过流1保护延迟
                 /// </summary>
@@ -836,11 +834,11 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 充电过热保护阈值
                 /// </summary>
-                txtb_ChgHighTempProtect.Text = ((data[48] * 256 + data[49]) / 10.0).ToString("F1"); ;
+                txtb_ChgHighTempProtect.Text = ((short)(data[48] << 8 | data[49]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 充电过热保护恢复阈值
                 /// </summary>
-                txtb_ChgHighTempProtectRe.Text = ((data[50] * 256 + data[51]) / 10.0).ToString("F1"); ;
+                txtb_ChgHighTempProtectRe.Text = ((short)(data[50] << 8 | data[51]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 充电过热保护延迟
                 /// </summary>
@@ -875,11 +873,11 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 充电过流2保护阈值
                 /// </summary>
-                txtb_ChgOCProtect2.Text = ((data[72] * 256 + data[73]) / 10.0).ToString("F1"); ;
+                txtb_ChgOCProtect2.Text = ((short)(data[72] << 8 | data[73]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 充电过流2保护恢复阈值
                 /// </summary>
-                txtb_ChgOCProtect2Re.Text = ((data[74] * 256 + data[75]) / 10.0).ToString("F1"); ;
+                txtb_ChgOCProtect2Re.Text = ((short)(data[74] << 8 | data[75]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 充电过流2保护延迟
                 /// </summary>
@@ -958,11 +956,11 @@ namespace ModbusTXandTx
                 /// <summary>
                 /// 放电过流2保护阈值
                 /// </summary>
-                txtb_DsgOCProtect2.Text = ((data[104] * 256 + data[105]) / 10.0).ToString("F1"); ;
+                txtb_DsgOCProtect2.Text = ((short)(data[104] << 8 | data[105]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 放电过流2保护恢复阈值
                 /// </summary>
-                txtb_DsgOCProtect2Re.Text = ((data[106] * 256 + data[107]) / 10.0).ToString("F1"); ;
+                txtb_DsgOCProtect2Re.Text = ((short)(data[106] << 8 | data[107]) / 10.0).ToString("F1"); ;
                 /// <summary>
                 /// 放电过流2保护延迟
                 /// </summary>

@@ -195,12 +195,10 @@ namespace ModbusTXandTx {
         {
             try
             {
-                // Any int that parses is accepted, with no range check.
-                if (int.TryParse(txtb_AwakMode.Text, out int value))
+                // Any whole number that fits the register word, 0 to 65535, is accepted.
+                if (ushort.TryParse(txtb_AwakMode.Text, out ushort value))
                 {
-                    // Casting int to ushort keeps only the low 16 bits. For example, -1 is sent as
-                    // 65535 and 70000 as 4464, and the message still shows the typed number.
-                    bool success = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x21B5/*8629*/, new ushort[] { (ushort)value });
+                    bool success = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x21B5/*8629*/, new ushort[] { value });
 
                     if (success)
                         MessageBox.Show($"值 {value} 已发送到BMU {GetCurrentSlaveId()}", "操作结果");
@@ -749,8 +747,8 @@ namespace ModbusTXandTx {
         {
             try
             {
-                // Accepts 0..24 inclusive.
-                if (ushort.TryParse(txtb_Hour.Text, out ushort value) && value >= 0 && value <= 24)
+                // Accepts 0..23 inclusive.
+                if (ushort.TryParse(txtb_Hour.Text, out ushort value) && value >= 0 && value <= 23)
                 {
                     bool success = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x20EC/*8428*/, new ushort[] { value });
 

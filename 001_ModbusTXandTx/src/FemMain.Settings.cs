@@ -148,8 +148,8 @@ namespace ModbusTXandTx
         {
             try
             {
-                // The only check is an upper bound of 5, so 0 through 5 pass.
-                if (!ushort.TryParse(txtb_ParallelAddre.Text, out var value) || value > 5)
+                // 1 through 5 pass, as the prompt says.
+                if (!ushort.TryParse(txtb_ParallelAddre.Text, out var value) || value < 1 || value > 5)
                 {
                     MessageBox.Show("请输入有效值!1~5");
                     return;
@@ -200,9 +200,8 @@ namespace ModbusTXandTx
         {
             try
             {
-                // Accepts 0 through 32 inclusive. The five listed bits, bit0 to bit4, combine to
-                // at most 31.
-                if (!ushort.TryParse(txtb_ForceMOS.Text, out var value) || value > 32)
+                // Accepts 0 through 31 inclusive: the five listed bits, bit0 to bit4, combined.
+                if (!ushort.TryParse(txtb_ForceMOS.Text, out var value) || value > 31)
                 {
                     MessageBox.Show("请输入有效值!\nbit0：充电MOS；bit1：放电MOS；bit2：限流MOS；bit3：预充MOS；bit4：脱扣器");
                     return;

@@ -224,6 +224,8 @@ namespace ModbusTXandTx
             }
             else if (btn_OpenSerialPort.Text == "关闭串口")
             {
+                // Periodic reading stops with the port, as it does before an upgrade.
+                if(btn_Start.Text == "停止读取") {btn_Start.PerformClick();}
                 modbusRTU.DisConnect();
                 btn_OpenSerialPort.BackColor = Color.FromArgb(253, 253, 253);
 
@@ -486,7 +488,7 @@ namespace ModbusTXandTx
             return current / 10.0; // 转换为安培
         }
 
-        // 解析最低温度,单位0.1摄氏度;
+        // 解析温度,单位0.1摄氏度;
         private double LowTemp(byte[] data, int startIndex = 0)
         {
             // Signed like the current: 0xFFEC gives -20 and returns -2.0 °C.
@@ -564,8 +566,8 @@ namespace ModbusTXandTx
 
                 // 最高/最低单体温度
                 txtb_MAXCellTempNum.Text = (receivedData[18] * 256 + receivedData[19]).ToString();
-                // The highest and lowest temperatures, like total voltage and current, are signed
-                // through LowTemp: a raw 0xFF9C shows as -10.0.
+                // Every temperature here, like total voltage and current, is signed through
+                // LowTemp: a raw 0xFF9C shows as -10.0.
                 double actualMaxTemp = LowTemp(receivedData, 20);
                 txtb_MAXCellTemp.Text = actualMaxTemp.ToString("F1");
 
@@ -577,13 +579,13 @@ namespace ModbusTXandTx
                 txtb_ResetNum.Text = (receivedData[26] * 256 + receivedData[27]).ToString();
 
                 // Mos管温度
-                double mosTemp = (receivedData[28] * 256 + receivedData[29]) * 0.1;
+                double mosTemp = LowTemp(receivedData, 28);
                 txtb_MosTemp.Text = mosTemp.ToString("F1");
 
-                double envTemp = (receivedData[30] * 256 + receivedData[31]) * 0.1;
+                double envTemp = LowTemp(receivedData, 30);
                 txtb_EnvTemp.Text = envTemp.ToString("F1");
 
-                double equTemp = (receivedData[32] * 256 + receivedData[33]) * 0.1;
+                double equTemp = LowTemp(receivedData, 32);
                 txtb_EquTemp.Text = equTemp.ToString("F1");
 
                 txtb_FSA.Text = (receivedData[34] * 256 + receivedData[35]).ToString();
@@ -608,7 +610,7 @@ namespace ModbusTXandTx
                 txtb_FSF.Text = (receivedData[68] * 256 + receivedData[69]).ToString();
                 txtb_FSTV.Text = (receivedData[70] * 256 + receivedData[71]).ToString();
                 txtb_RealCell9Volt.Text = (receivedData[72] * 256 + receivedData[73]).ToString();
-                double ResTemp  = (receivedData[74] * 256 + receivedData[75]) * 0.1;
+                double ResTemp  = LowTemp(receivedData, 74);
                 txtb_ResTemp.Text = ResTemp.ToString("F1");
                 txtb_RealMAXCellVolt.Text = (receivedData[76] * 256 + receivedData[77]).ToString();
 
