@@ -31,17 +31,17 @@ namespace ModbusRTULib
         /// <returns>连接是否成功</returns>
         public bool Connect(string portName, int baudRate = 9600, Parity parity = Parity.None, int dataBits = 8, StopBits stopBits = StopBits.One)
         {
-            serialPort.PortName = portName;
-            serialPort.BaudRate = baudRate;
-            serialPort.Parity = parity;
-            serialPort.DataBits = dataBits;
-            serialPort.StopBits = stopBits;
-
             try
             {
-                // Opening fails, for example when the port is missing or already in use, and the
-                // reason is dropped and reported only as false. The settings above stay applied to
-                // the port object.
+                // Setting the port name fails while the port is already open, and opening fails,
+                // for example when the port is missing or already in use; the reason is dropped
+                // and reported only as false. Settings made before a failure stay applied to the
+                // port object.
+                serialPort.PortName = portName;
+                serialPort.BaudRate = baudRate;
+                serialPort.Parity = parity;
+                serialPort.DataBits = dataBits;
+                serialPort.StopBits = stopBits;
                 serialPort.Open();
                 return true;
             }
