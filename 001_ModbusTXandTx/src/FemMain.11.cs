@@ -194,7 +194,7 @@ namespace ModbusTXandTx
                     $"帧7发送: {f7Result}\n" ,
                     "写入结果",
                     MessageBoxButtons.OK,
-                    (f1Result&&f2Result)? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+                    (f1Result && f2Result && f3Result && f4Result && f5Result && f6Result && f7Result) ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
                 
             }
             catch (Exception ex)
@@ -273,6 +273,11 @@ namespace ModbusTXandTx
                     byte[] endFrame = BuildEndFrame(fileData);
                     success = SendFrameWithRetry(endFrame, 5);
                     Task.Delay(500).Wait();
+                }
+
+                // 结束帧发送成功后才重启
+                if (success)
+                {
                     byte[] resetCmd = new byte[]{
                         0x30, 0x78, 0x31, 0x33, 0x30, 0x30, 0x20, 0x72, 0x65, 0x73, 0x65, 0x74};
                     modbusRTU.SendCustomCommand(resetCmd);

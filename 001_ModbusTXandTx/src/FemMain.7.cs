@@ -772,8 +772,8 @@ namespace ModbusTXandTx {
         {
             try
             {
-                // Accepts 0..60 inclusive.
-                if (ushort.TryParse(txtb_Minute.Text, out ushort value) && value >= 0 && value <= 60)
+                // Accepts 0..59 inclusive.
+                if (ushort.TryParse(txtb_Minute.Text, out ushort value) && value >= 0 && value <= 59)
                 {
                     bool success = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x20ED/*8429*/, new ushort[] { value });
 
@@ -797,8 +797,8 @@ namespace ModbusTXandTx {
         {
             try
             {
-                // Accepts 0..60 inclusive, the same check as minutes.
-                if (ushort.TryParse(txtb_Second.Text, out ushort value) && value >= 0 && value <= 60)
+                // Accepts 0..59 inclusive, the same check as minutes.
+                if (ushort.TryParse(txtb_Second.Text, out ushort value) && value >= 0 && value <= 59)
                 {
                     bool success = modbusRTU.WriteKeepRegisters(GetCurrentSlaveId(), 0x20EE/*8430*/, new ushort[] { value });
 

@@ -38,9 +38,9 @@ namespace ModbusTXandTx
         {
             try
             {
-                // Accepts 0 through 16 inclusive. The bit list in the prompt covers bit0 to bit3,
+                // Accepts 0 through 15 inclusive: the bit list in the prompt covers bit0 to bit3,
                 // whose combined mask is 15.
-                if (!ushort.TryParse(txtb_ExternalControl.Text, out var value) || value > 16)
+                if (!ushort.TryParse(txtb_ExternalControl.Text, out var value) || value > 15)
                 {
                     MessageBox.Show("请输入有效值!\n（1：开启；2：关闭）bit0：充电；bit1：放电；bit2：预充；bit3：限流");
                     return;

@@ -183,9 +183,6 @@ namespace ModbusTXandTx
         /// </summary>
         private void btn_OpenSerialPort_Click(object sender, EventArgs e)
         {
-            btnRead.Enabled = true;
-            btn_Start.Enabled = true;
-
             if (cmb_SerialPort.Text == "")
             {
                 System.Windows.Forms.MessageBox.Show("请选择串口！");
@@ -206,6 +203,8 @@ namespace ModbusTXandTx
 
                 if (isConnected)
                 {
+                    btnRead.Enabled = true;
+                    btn_Start.Enabled = true;
                     cmb_SerialPort.Enabled = false;
                     cmb_BaudRate.Enabled = false;
                     btn_OpenSerialPort.BackColor = Color.FromArgb(14, 218, 8);
@@ -228,6 +227,9 @@ namespace ModbusTXandTx
                 if(btn_Start.Text == "停止读取") {btn_Start.PerformClick();}
                 modbusRTU.DisConnect();
                 btn_OpenSerialPort.BackColor = Color.FromArgb(253, 253, 253);
+                // With no port open, read and start are locked again, as at start.
+                btnRead.Enabled = false;
+                btn_Start.Enabled = false;
 
                 btn_OpenSerialPort.Text = "打开串口";
                 cmb_SerialPort.Enabled = true;
@@ -788,9 +790,8 @@ namespace ModbusTXandTx
                     }));
                 }
             }
-            // Returns true even when the read fails, so the timer chain always goes on to the LED
-            // read.
-            return true;
+            // A failed read returns false, so the timer chain reports it and skips the LED read.
+            return data != null && data.Length == 1*2;
 
         }
         /// <summary>
@@ -829,8 +830,8 @@ namespace ModbusTXandTx
                     }));
                 }
             }
-            // Like the force read, this reports success whatever the read returned.
-            return true;
+            // Like the force read, this reports whether the read succeeded.
+            return data != null && data.Length == 1 * 2;
         }
 
         /// <summary>
