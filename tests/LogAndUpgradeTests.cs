@@ -73,8 +73,8 @@ public class LogAndUpgradeTests
         var bytes = new byte[1000];
         new Random(7).NextBytes(bytes);
         File.WriteAllBytes(bin, bytes);
-        // The path alone, as the file dialog (which the tests cannot answer) would leave it, without the
-        // progress maximum that 选择固件 sets.
+        // Only the path, as if typed: the tests cannot answer 选择固件's file dialog, so the progress
+        // maximum that it sets stays as it was.
         rig.Ui(() => rig.Get<TextBox>("txtb_BinPath").Text = bin);
         rig.Click("btn_StartUpgrade");
         Assert.Equal("PASS", rig.Text("lab_Result"));
